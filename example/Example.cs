@@ -43,8 +43,10 @@ public static class Example
 		for(int f = 1; f <= 1000; f++)
 		{
 			int began = Array.IndexOf(frames, f), ended = Array.IndexOf(frames, f - 1);
-			if(began >= 0 ? Frame(new Touch { phase = TouchPhase.Began, position = points[began] })
-				: ended >= 0 ? Frame(new Touch { phase = TouchPhase.Ended, position = points[ended] }) : Frame()) return f;
+			Touch[] touches = new Touch[0];
+			if(ended >= 0) touches = new[] { new Touch { phase = TouchPhase.Ended, position = points[ended] } };
+			if(began >= 0) touches = new[] { new Touch { phase = TouchPhase.Began, position = points[began] } };
+			if(Frame(touches)) return f;
 		}
 		return 1000;
 	}
@@ -58,8 +60,8 @@ public static class Example
 		Input.touches = touches;
 		foreach(MonoBehaviour s in Object.FindObjectsOfType(typeof(MonoBehaviour)))
 		{
-			if(s.enabled && started.Add(s)) Send(s, "Start", null);
-			if(s.enabled) Send(s, "Update", null);
+			if(s.enabled && started.Add(s)) Send(s, "Start", null, "");
+			if(s.enabled) Send(s, "Update", null, "");
 		}
 		Input.keyDown = KeyCode.None;
 		foreach(Rigidbody2D body in Object.FindObjectsOfType(typeof(Rigidbody2D))) Move(body);
@@ -102,19 +104,17 @@ public static class Example
 		bool trigger = to.isTrigger || from.isTrigger;
 		foreach(MonoBehaviour s in Object.FindObjectsOfType(typeof(MonoBehaviour)))
 		{
-			if(s.gameObject == to.gameObject && Send(s, trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D", trigger ? from : new Collision2D { gameObject = from.gameObject }))
-			{
-				Console.WriteLine("frame " + frame + ": " + to.gameObject.name + " " + s.GetType().Name + (trigger ? ".OnTriggerEnter2D " : ".OnCollisionEnter2D ") + from.gameObject.name);
-			}
+			if(s.gameObject == to.gameObject) Send(s, trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D", trigger ? from : new Collision2D { gameObject = from.gameObject }, " " + from.gameObject.name);
 		}
 	}
 
-	// Messages go by name, as the engine sends them.
-	static bool Send(MonoBehaviour s, string message, object arg)
+	// Messages go by name, as the engine sends them; each but the frame's Update is printed.
+	static void Send(MonoBehaviour s, string message, object arg, string other)
 	{
 		System.Reflection.MethodInfo method = s.GetType().GetMethod(message);
-		if(method != null) method.Invoke(s, arg == null ? null : new[] { arg });
-		return method != null;
+		if(method == null) return;
+		if(message != "Update") Console.WriteLine("frame " + frame + ": " + s.gameObject.name + " " + s.GetType().Name + "." + message + other);
+		method.Invoke(s, arg == null ? null : new[] { arg });
 	}
 
 	static void Load()
