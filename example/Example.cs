@@ -117,12 +117,14 @@ public static class Example
 		method.Invoke(s, arg == null ? null : new[] { arg });
 	}
 
-	static void Load()
+	// Unity reports the scene now loaded as loadedLevel.
+	static void Load(int level)
 	{
 		foreach(Object o in Object.FindObjectsOfType(typeof(GameObject))) Object.Destroy(o);
 		Time.deltaTime = Step;
 		Time.time = frame = 0;
 		Input.keyDown = KeyCode.None;
+		Application.loadedLevel = level;
 		Application.isLoadingLevel = Application.quitCalled = false;
 		Application.openedURL = lastScore = null;
 		ScoreText = null;
@@ -149,7 +151,7 @@ public static class Example
 	// Level 1: the ground's top is at y -5 and the player runs right along it from x 0.
 	public static void Level()
 	{
-		Load();
+		Load(1);
 		Player = Make("Player", "Player", 0, -4.5f, 0.5f, 1, false);
 		GameObject back = Make("Background", "Untagged", 0, 0, 0, 0, false);
 		back.AddComponent<MoveBack>().Speed = 0.5f;
@@ -210,7 +212,7 @@ public static class Example
 	// Level 0: screen points are world points, the camera standing at 0,0.
 	public static void Menu()
 	{
-		Load();
+		Load(0);
 		Application.platform = RuntimePlatform.Android;
 		Cam.AddComponent<NewBehaviourScript>();
 		Make("Play", "PlayButton", 240, 400, 160, 60, false);

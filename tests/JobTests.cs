@@ -119,6 +119,7 @@ public class JobTests
 		Example.Level();
 		Assert.Equal(301, Example.Play(new[] { 300 }, new Vector2[1]));
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(Application.isLoadingLevel);
 	}
 
 	[Fact]
