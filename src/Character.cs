@@ -56,9 +56,9 @@ public class Character : MonoBehaviour
 		{
 			speedCam = 0;
 		}
-		// The camera matches the player's speed only while it is not behind and the camera limit
-		// has not been passed.
-		if(moveCam == m && stopCam == m)
+		// Once stopped, the camera takes up the player's speed again only while it is not behind and
+		// the camera limit has not been passed; a speed set from outside, as by TeleportGo, holds until then.
+		if(moveCam == m && stopCam == m && speedCam == 0)
 		{
 			speedCam = speed;
 		}

@@ -3,6 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class TouchButton : MonoBehaviour
 {
+	[System.NonSerialized]
 	public RuntimePlatform platform;
 	public int level;
 	public int level1;

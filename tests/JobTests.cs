@@ -144,6 +144,8 @@ public class JobTests
 	public void MenuButtons_NothingOnAnotherPlatformOrOverNoButton()
 	{
 		Example.Menu();
+		// Unity writes a scene's saved fields over what the constructor set; the platform must not be one of them.
+		Assert.True(typeof(TouchButton).GetField("platform").IsNotSerialized);
 		Get<TouchButton>("Buttons").platform = RuntimePlatform.LinuxPlayer;
 		Assert.Equal(1000, Tap(240, 400));
 		Example.Menu();
@@ -179,6 +181,9 @@ public class JobTests
 		Animator teleport = Get<Animator>("Teleport");
 		Until(() => teleport.enabled);
 		Assert.Equal(2, Get<Character>("Player").speedCam);
+		float x = Example.Cam.transform.position.x;
+		for(int i = 0; i < 25; i++) Example.Frame();
+		Assert.Equal(x + 1, Example.Cam.transform.position.x, 3);
 		Until(() => !teleport.enabled);
 	}
 
