@@ -57,7 +57,8 @@ public class Character : MonoBehaviour
 			speedCam = 0;
 		}
 		// Once stopped, the camera takes up the player's speed again only while it is not behind and
-		// the camera limit has not been passed; a speed set from outside, as by TeleportGo, holds until then.
+		// the camera limit has not been passed; a speed set from outside, as by TeleportGo, holds until
+		// the camera next stops.
 		if(moveCam == m && stopCam == m && speedCam == 0)
 		{
 			speedCam = speed;
