@@ -36,7 +36,6 @@ public class Character : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool m = true;
 		transform.Translate(speed*Time.deltaTime,0,0);
 		ppx = Player.transform.position.x;
 		cpx = cam.transform.position.x;
@@ -59,11 +58,11 @@ public class Character : MonoBehaviour
 		// Once stopped, the camera takes up the player's speed again only while it is not behind and
 		// the camera limit has not been passed; a speed set from outside, as by TeleportGo, holds until
 		// the camera next stops.
-		if(moveCam == m && stopCam == m && speedCam == 0)
+		if(moveCam && stopCam && speedCam == 0)
 		{
 			speedCam = speed;
 		}
-		if(Anim == m)
+		if(Anim)
 		{
 			anim.enabled = true;
 		}
@@ -82,7 +81,7 @@ public class Character : MonoBehaviour
 		}
 		Vector3 Jump = new Vector3(transform.position.x,JumpDistance,transform.position.z);
 		// A jump needs ground contact and rateJump seconds since the last jump.
-		if(Input.GetKeyDown(KeyCode.Space) && jump == m && !(Time.time <= nextJump))
+		if(Input.GetKeyDown(KeyCode.Space) && jump && !(Time.time <= nextJump))
 		{
 			nextJump = (Time.time + rateJump);
 			rigidbody2D.velocity = ((Vector2)transform.up*JumpDistance);
@@ -91,7 +90,7 @@ public class Character : MonoBehaviour
 			JumpSound.audio.Play();
 		}
 		// Exactly one touch jumps; two or more touches at once do not.
-		if(Input.touchCount == 1 && jump == m && !(Time.time <= nextJump))
+		if(Input.touchCount == 1 && jump && !(Time.time <= nextJump))
 		{
 			nextJump = (Time.time + rateJump);
 			rigidbody2D.velocity = ((Vector2)transform.up*JumpDistance);
