@@ -79,7 +79,6 @@ public class Character : MonoBehaviour
 			// stopCam back to true.
 			stopCam = false;
 		}
-		Vector3 Jump = new Vector3(transform.position.x,JumpDistance,transform.position.z);
 		// A jump needs ground contact and rateJump seconds since the last jump.
 		if(Input.GetKeyDown(KeyCode.Space) && jump && !(Time.time <= nextJump))
 		{
