@@ -12,9 +12,9 @@ public class CharacterGoMenu : MonoBehaviour
 		gameObject.transform.Translate(speed*Time.deltaTime,0,0);
 		if(!(Character.transform.position.x <= 1.3f))
 		{
-			Vector3 pos2 = Character.transform.position;
-			pos2.x = -0.67f;
-			Character.transform.position = pos2;
+			Vector3 pos = Character.transform.position;
+			pos.x = -0.67f;
+			Character.transform.position = pos;
 		}
 	}
 }
